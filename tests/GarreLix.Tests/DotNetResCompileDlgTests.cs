@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GarreLix.Code.Generators;
+using GarreLix.Code.Globalization;
+using Xunit;
+
+namespace GarreLix.Tests
+{
+    public class DotNetResCompileDlgTests
+    {
+        // The folder of the tests, which also holds GarreLix.dll and the resource file.
+        static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+
+        // Hands each step in turn, from a timer of its own, the newest open form: the dialog, or a
+        // browse dialog that an earlier step opened and is waiting on.
+        internal static void Later(params Action<Form>[] steps)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                if (steps.Length > 1) Later(steps.Skip(1).ToArray());
+                steps[0](Application.OpenForms[Application.OpenForms.Count - 1]);
+            };
+            timer.Start();
+        }
+
+        internal static void Press(Form form, string button)
+        {
+            ((Button)form.Controls[button]).PerformClick();
+        }
+
+        static void Accept(Form browser)
+        {
+            ((Button)browser.AcceptButton).PerformClick();
+        }
+
+        [Fact]
+        public void Job1_OpensInAHostsDomainWithItsDirectoriesAndTheResourceFilesTexts()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Generators", null, new AppDomainSetup { ApplicationBase = BinDir });
+            try
+            {
+                var info = (AssemblyInfoProb)domain.CreateInstanceAndUnwrap(typeof(AssemblyInfoProb).Assembly.FullName, typeof(AssemblyInfoProb).FullName);
+                var reader = (DialogReader)domain.CreateInstanceAndUnwrap(typeof(DialogReader).Assembly.FullName, typeof(DialogReader).FullName);
+                info.WorkingDir = "/res";
+                info.OutputDir = "/out";
+                reader.ReadThenCancel();
+                Assert.Equal(DialogResult.Cancel, info.ShowDialog());
+                Assert.Equal(".Net Satelite Resource Assembly Compile Information Input.|Resource Directory|Master Assembly|"
+                    + "Output Directory|Other assembly linker (al.exe) options:|Browse|Browse|Browse|OK|Cancel|/res|/out|OK enabled: False",
+                    reader.Texts);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void Job2_BrowseResourceDirectoryStartsAtTheBoxAndFillsIt()
+        {
+            var info = new AssemblyInfoProb();
+            info.WorkingDir = BinDir + "  ";
+            string box = null;
+            Later(f => Press(f, "BtnBrwsDir"), Accept, f => { box = f.Controls["txtWorkingDir"].Text; Press(f, "button2"); });
+            info.ShowDialog();
+            Assert.Equal(BinDir, box);
+        }
+
+        [Fact]
+        public void Job4_BrowseOutputDirectoryStartsAtThePresetElseTheResourceDirectory()
+        {
+            string parent = Path.GetDirectoryName(BinDir);
+            var preset = new AssemblyInfoProb();
+            preset.WorkingDir = BinDir;
+            preset.OutputDir = parent;
+            var unset = new AssemblyInfoProb();
+            unset.WorkingDir = BinDir;
+            string presetBox = null, unsetBox = null;
+
+            Later(f => Press(f, "BtnOutputDir"), Accept, f => { presetBox = f.Controls["txtOutputDir"].Text; Press(f, "button2"); });
+            preset.ShowDialog();
+            Later(f => Press(f, "BtnOutputDir"), Accept, f => { unsetBox = f.Controls["txtOutputDir"].Text; Press(f, "button2"); });
+            unset.ShowDialog();
+
+            Assert.Equal(parent, presetBox);
+            Assert.Equal(BinDir, unsetBox);
+        }
+
+        [Fact]
+        public void Job6_CancelClosesAsCanceledWithNoAssembly()
+        {
+            var info = new AssemblyInfoProb();
+            info.WorkingDir = BinDir;
+            Later(f => Press(f, "button2"));
+            Assert.Equal(DialogResult.Cancel, info.ShowDialog());
+            Assert.True(info.IsCanceled);
+            Assert.Null(info.MasterAssembly);
+        }
+
+        [Fact]
+        public void OtherOptionsJoinTheLinesAndOutputDirLosesTrailingBackslashesAndBlanks()
+        {
+            var dlg = new DotNetResCompileDlg();
+            dlg.Controls["txtOtherAttrib"].Text = " /a\r\n/b\n/c \r\n";
+            dlg.OutputDir = "/out\\ \t\\";
+            Assert.Equal("/a /b /c", dlg.OtherOptions);
+            Assert.Equal("/out", dlg.OutputDir);
+        }
+    }
+
+    // Reads the dialog in the domain that holds it, as a host's generator domain would, then cancels.
+    public class DialogReader : MarshalByRefObject
+    {
+        public string Texts;
+
+        public void ReadThenCancel()
+        {
+            string[] names = { "lblWorkDir", "lblMasterAssb", "LblOutputDir", "LblOtherAttrib", "BtnBrwsDir", "BtnBrwAssb",
+                "BtnOutputDir", "button1", "button2", "txtWorkingDir", "txtOutputDir" };
+            DotNetResCompileDlgTests.Later(f =>
+            {
+                Texts = f.Text + "|" + string.Join("|", names.Select(n => f.Controls[n].Text)) + "|OK enabled: " + f.Controls["button1"].Enabled;
+                DotNetResCompileDlgTests.Press(f, "button2");
+            });
+        }
+    }
+}
