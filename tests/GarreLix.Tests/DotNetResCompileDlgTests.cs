@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GarreLix.Code.Generators;
 using GarreLix.Code.Globalization;
@@ -37,6 +38,17 @@ namespace GarreLix.Tests
             ((Button)browser.AcceptButton).PerformClick();
         }
 
+        // Answers the open dialog with a file typed into its file name box, relative to the folder
+        // it opened in.
+        static Action<Form> Pick(string file)
+        {
+            return open =>
+            {
+                open.Controls.OfType<ComboBox>().ElementAt(1).Text = file;
+                Accept(open);
+            };
+        }
+
         [Fact]
         public void Job1_OpensInAHostsDomainWithItsDirectoriesAndTheResourceFilesTexts()
         {
@@ -71,6 +83,31 @@ namespace GarreLix.Tests
         }
 
         [Fact]
+        public void Job3_BrowseMasterAssemblyOpensInTheResourceDirectoryFillsTheBoxAndEnablesOK()
+        {
+            var info = new AssemblyInfoProb();
+            info.WorkingDir = Path.GetDirectoryName(BinDir);
+            string title = null, filter = null, box = null, outBox = null;
+            bool okEnabled = false;
+            Later(f => Press(f, "BtnBrwAssb"),
+                open =>
+                {
+                    title = open.Text;
+                    filter = open.Controls.OfType<ComboBox>().First().Text;
+                    Pick(Path.Combine(Path.GetFileName(BinDir), "GarreLix.dll"))(open);
+                },
+                f => { box = f.Controls["txtMasterAssb"].Text; okEnabled = f.Controls["button1"].Enabled; Press(f, "BtnOutputDir"); },
+                Accept,
+                f => { outBox = f.Controls["txtOutputDir"].Text; Press(f, "button2"); });
+            info.ShowDialog();
+            Assert.Equal("Select Master Assembly", title);
+            Assert.Equal("Assembly (*.dll)", filter);
+            Assert.Equal(Path.Combine(BinDir, "GarreLix.dll"), box);
+            Assert.True(okEnabled);
+            Assert.Equal(BinDir, outBox);
+        }
+
+        [Fact]
         public void Job4_BrowseOutputDirectoryStartsAtThePresetElseTheResourceDirectory()
         {
             string parent = Path.GetDirectoryName(BinDir);
@@ -88,6 +125,19 @@ namespace GarreLix.Tests
 
             Assert.Equal(parent, presetBox);
             Assert.Equal(BinDir, unsetBox);
+        }
+
+        [Fact]
+        public void Job5_OKGivesTheAssemblysNameVersionAndRuntimeVersion()
+        {
+            var info = new AssemblyInfoProb();
+            info.WorkingDir = BinDir;
+            Later(f => Press(f, "BtnBrwAssb"), Pick("GarreLix.Tests.dll"), f => Press(f, "button1"));
+            Assert.Equal(DialogResult.OK, info.ShowDialog());
+            Assert.False(info.IsCanceled);
+            Assert.Equal("GarreLix.Tests", info.MasterAssembly);
+            Assert.Equal(AssemblyName.GetAssemblyName(Path.Combine(BinDir, "GarreLix.Tests.dll")).Version.ToString(), info.Version);
+            Assert.Equal(typeof(DotNetResCompileDlgTests).Assembly.ImageRuntimeVersion, info.RuntimeVersion);
         }
 
         [Fact]

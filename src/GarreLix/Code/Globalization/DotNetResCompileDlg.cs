@@ -140,7 +140,7 @@ namespace GarreLix.Code.Globalization
    		        txtMasterAssb.Text = dlg.FileName;
    		        // Remembers the assembly's folder so the output browser opens there, for example
    		        // "C:\bin" from "C:\bin\App.dll".
-   		        _outdir0 = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf('\\'));
+   		        _outdir0 = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
    		        button1.Enabled = true;
    	        }
         }
@@ -165,7 +165,7 @@ namespace GarreLix.Code.Globalization
    	        Assembly ass = Assembly.LoadFile (file);
    	        // Strips folder and extension, so "C:\bin\App.Core.dll" gives "App.Core"; a file name
    	        // with no dot would make Substring throw.
-   	        _massb = file.Substring(file.LastIndexOf('\\')+1);
+   	        _massb = file.Substring(file.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
    	        _massb = _massb.Substring(0, _massb.LastIndexOf('.'));
    	        _rtver = ass.ImageRuntimeVersion;
    	        _ver = ass.GetName().Version.ToString();
