@@ -152,6 +152,25 @@ namespace GarreLix.Tests
         }
 
         [Fact]
+        public void ClosingRule_OKWaitsForAResourceDirectoryWhileCancelAndTheCloseBoxBeforeOKClose()
+        {
+            var closeBox = new AssemblyInfoProb();
+            Later(f => f.Close());
+            Assert.Equal(DialogResult.Cancel, closeBox.ShowDialog());
+            Assert.True(closeBox.IsCanceled);
+
+            var info = new AssemblyInfoProb();
+            info.WorkingDir = BinDir;
+            bool openAfterOK = false;
+            Later(f => Press(f, "BtnBrwAssb"), Pick("GarreLix.dll"),
+                f => { f.Controls["txtWorkingDir"].Text = " "; Press(f, "button1"); },
+                f => { openAfterOK = f.Visible; Press(f, "button2"); });
+            Assert.Equal(DialogResult.Cancel, info.ShowDialog());
+            Assert.True(openAfterOK);
+            Assert.True(info.IsCanceled);
+        }
+
+        [Fact]
         public void OtherOptionsJoinTheLinesAndOutputDirLosesTrailingBackslashesAndBlanks()
         {
             var dlg = new DotNetResCompileDlg();

@@ -84,7 +84,6 @@ namespace GarreLix.Code.Globalization
             // 
             // button1
             // 
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.button1.Location = new System.Drawing.Point(480, 239);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(119, 23);

@@ -170,7 +170,7 @@ namespace GarreLix.Code.Globalization
    	        _rtver = ass.ImageRuntimeVersion;
    	        _ver = ass.GetName().Version.ToString();
    	        _canceled = false;
-   	        Close();
+   	        DialogResult = DialogResult.OK;
         }
 
         private void OnCancel(object sender, EventArgs e)
