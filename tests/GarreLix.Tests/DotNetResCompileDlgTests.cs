@@ -141,6 +141,22 @@ namespace GarreLix.Tests
         }
 
         [Fact]
+        public void Job5_OKStaysOpenOnAFileThatIsNoAssemblyAndKeepsADotlessNameWhole()
+        {
+            string broken = Path.Combine(BinDir, "Broken.dll"), dotless = Path.Combine(BinDir, "GarreLix");
+            File.WriteAllText(broken, "no assembly");
+            File.Copy(Path.Combine(BinDir, "GarreLix.dll"), dotless, true);
+            var info = new AssemblyInfoProb();
+            info.WorkingDir = BinDir;
+            bool openAfterOK = false;
+            Later(f => Press(f, "BtnBrwAssb"), Pick("Broken.dll"), f => Press(f, "button1"),
+                f => { openAfterOK = f.Visible; f.Controls["txtMasterAssb"].Text = dotless; Press(f, "button1"); });
+            Assert.Equal(DialogResult.OK, info.ShowDialog());
+            Assert.True(openAfterOK);
+            Assert.Equal("GarreLix", info.MasterAssembly);
+        }
+
+        [Fact]
         public void Job6_CancelClosesAsCanceledWithNoAssembly()
         {
             var info = new AssemblyInfoProb();
@@ -178,6 +194,8 @@ namespace GarreLix.Tests
             dlg.OutputDir = "/out\\ \t\\";
             Assert.Equal("/a /b /c", dlg.OtherOptions);
             Assert.Equal("/out", dlg.OutputDir);
+            dlg.OutputDir = " \\\\server\\share\\";
+            Assert.Equal("\\\\server\\share", dlg.OutputDir);
         }
     }
 

@@ -20,8 +20,8 @@ namespace GarreLix.Code.Globalization
             get 
             {
                 // Trailing backslashes, spaces and tabs are removed so callers can append "\name"
-                // without doubling the separator.
-                return txtOutputDir.Text.Trim(" \t\\".ToCharArray());
+                // without doubling the separator; leading backslashes stay, as a share path needs them.
+                return txtOutputDir.Text.TrimStart(" \t".ToCharArray()).TrimEnd(" \t\\".ToCharArray());
             }
             set 
             {
@@ -162,11 +162,13 @@ namespace GarreLix.Code.Globalization
    	        string file = txtMasterAssb.Text;
    	        // LoadFile throws on a missing or non-managed file, and the dialog then stays open
    	        // with no values set.
-   	        Assembly ass = Assembly.LoadFile (file);
+   	        Assembly ass;
+   	        try { ass = Assembly.LoadFile (file); }
+   	        catch (Exception) { return; }
    	        // Strips folder and extension, so "C:\bin\App.Core.dll" gives "App.Core"; a file name
-   	        // with no dot would make Substring throw.
+   	        // with no dot is kept whole.
    	        _massb = file.Substring(file.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
-   	        _massb = _massb.Substring(0, _massb.LastIndexOf('.'));
+   	        if (_massb.LastIndexOf('.') >= 0) _massb = _massb.Substring(0, _massb.LastIndexOf('.'));
    	        _rtver = ass.ImageRuntimeVersion;
    	        _ver = ass.GetName().Version.ToString();
    	        _canceled = false;
