@@ -84,7 +84,7 @@ namespace FileDialogExtenders
                         cchTextMax = 512,
                         iItem = item,
                         iSubItem = 0,
-                        pszText = Marshal.AllocHGlobal(512),
+                        pszText = Marshal.AllocHGlobal(512 * Marshal.SystemDefaultCharSize),
                     };
                     IntPtr ptrLvItem = Marshal.AllocHGlobal(Marshal.SizeOf(lvItem));
                     try
@@ -94,8 +94,9 @@ namespace FileDialogExtenders
                         Marshal.StructureToPtr(lvItem, ptrLvItem, false);
                         //Send this message to get listView Text
                         m.SendMessage(hWndListView, ListView_Messages.LVM_GETITEMTEXT, IntPtr.Zero, ptrLvItem);
-                        // The text is read from our own pszText buffer.
-                        return Marshal.PtrToStringAuto(lvItem.pszText);
+                        // The control may point pszText at its own text instead of filling our
+                        // buffer, so the pointer is read back from the struct it was sent.
+                        return Marshal.PtrToStringAuto(((LVITEM)Marshal.PtrToStructure(ptrLvItem, typeof(LVITEM))).pszText);
                     }
                     finally
                     {
