@@ -77,7 +77,7 @@ namespace GarreLix.Tests
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir + "  ";
             string box = null;
-            Later(f => Press(f, "BtnBrwsDir"), Accept, f => { box = f.Controls["txtWorkingDir"].Text; Press(f, "button2"); });
+            Later(f => Press(f, "BtnBrwsDir"), Accept, f => { box = f.Controls["txtWorkingDir"].Text; Press(f, "BtnCancel"); });
             info.ShowDialog();
             Assert.Equal(BinDir, box);
         }
@@ -96,9 +96,9 @@ namespace GarreLix.Tests
                     filter = open.Controls.OfType<ComboBox>().First().Text;
                     Pick(Path.Combine(Path.GetFileName(BinDir), "GarreLix.dll"))(open);
                 },
-                f => { box = f.Controls["txtMasterAssb"].Text; okEnabled = f.Controls["button1"].Enabled; Press(f, "BtnOutputDir"); },
+                f => { box = f.Controls["txtMasterAssb"].Text; okEnabled = f.Controls["BtnOK"].Enabled; Press(f, "BtnOutputDir"); },
                 Accept,
-                f => { outBox = f.Controls["txtOutputDir"].Text; Press(f, "button2"); });
+                f => { outBox = f.Controls["txtOutputDir"].Text; Press(f, "BtnCancel"); });
             info.ShowDialog();
             Assert.Equal("Select Master Assembly", title);
             Assert.Equal("Assembly (*.dll)", filter);
@@ -118,9 +118,9 @@ namespace GarreLix.Tests
             unset.WorkingDir = BinDir;
             string presetBox = null, unsetBox = null;
 
-            Later(f => Press(f, "BtnOutputDir"), Accept, f => { presetBox = f.Controls["txtOutputDir"].Text; Press(f, "button2"); });
+            Later(f => Press(f, "BtnOutputDir"), Accept, f => { presetBox = f.Controls["txtOutputDir"].Text; Press(f, "BtnCancel"); });
             preset.ShowDialog();
-            Later(f => Press(f, "BtnOutputDir"), Accept, f => { unsetBox = f.Controls["txtOutputDir"].Text; Press(f, "button2"); });
+            Later(f => Press(f, "BtnOutputDir"), Accept, f => { unsetBox = f.Controls["txtOutputDir"].Text; Press(f, "BtnCancel"); });
             unset.ShowDialog();
 
             Assert.Equal(parent, presetBox);
@@ -132,7 +132,7 @@ namespace GarreLix.Tests
         {
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir;
-            Later(f => Press(f, "BtnBrwAssb"), Pick("GarreLix.Tests.dll"), f => Press(f, "button1"));
+            Later(f => Press(f, "BtnBrwAssb"), Pick("GarreLix.Tests.dll"), f => Press(f, "BtnOK"));
             Assert.Equal(DialogResult.OK, info.ShowDialog());
             Assert.False(info.IsCanceled);
             Assert.Equal("GarreLix.Tests", info.MasterAssembly);
@@ -149,8 +149,8 @@ namespace GarreLix.Tests
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir;
             bool openAfterOK = false;
-            Later(f => Press(f, "BtnBrwAssb"), Pick("Broken.dll"), f => Press(f, "button1"),
-                f => { openAfterOK = f.Visible; f.Controls["txtMasterAssb"].Text = dotless; Press(f, "button1"); });
+            Later(f => Press(f, "BtnBrwAssb"), Pick("Broken.dll"), f => Press(f, "BtnOK"),
+                f => { openAfterOK = f.Visible; f.Controls["txtMasterAssb"].Text = dotless; Press(f, "BtnOK"); });
             Assert.Equal(DialogResult.OK, info.ShowDialog());
             Assert.True(openAfterOK);
             Assert.Equal("GarreLix", info.MasterAssembly);
@@ -161,7 +161,7 @@ namespace GarreLix.Tests
         {
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir;
-            Later(f => Press(f, "button2"));
+            Later(f => Press(f, "BtnCancel"));
             Assert.Equal(DialogResult.Cancel, info.ShowDialog());
             Assert.True(info.IsCanceled);
             Assert.Null(info.MasterAssembly);
@@ -179,8 +179,8 @@ namespace GarreLix.Tests
             info.WorkingDir = BinDir;
             bool openAfterOK = false;
             Later(f => Press(f, "BtnBrwAssb"), Pick("GarreLix.dll"),
-                f => { f.Controls["txtWorkingDir"].Text = " "; Press(f, "button1"); },
-                f => { openAfterOK = f.Visible; Press(f, "button2"); });
+                f => { f.Controls["txtWorkingDir"].Text = " "; Press(f, "BtnOK"); },
+                f => { openAfterOK = f.Visible; Press(f, "BtnCancel"); });
             Assert.Equal(DialogResult.Cancel, info.ShowDialog());
             Assert.True(openAfterOK);
             Assert.True(info.IsCanceled);
@@ -207,11 +207,11 @@ namespace GarreLix.Tests
         public void ReadThenCancel()
         {
             string[] names = { "lblWorkDir", "lblMasterAssb", "LblOutputDir", "LblOtherAttrib", "BtnBrwsDir", "BtnBrwAssb",
-                "BtnOutputDir", "button1", "button2", "txtWorkingDir", "txtOutputDir" };
+                "BtnOutputDir", "BtnOK", "BtnCancel", "txtWorkingDir", "txtOutputDir" };
             DotNetResCompileDlgTests.Later(f =>
             {
-                Texts = f.Text + "|" + string.Join("|", names.Select(n => f.Controls[n].Text)) + "|OK enabled: " + f.Controls["button1"].Enabled;
-                DotNetResCompileDlgTests.Press(f, "button2");
+                Texts = f.Text + "|" + string.Join("|", names.Select(n => f.Controls[n].Text)) + "|OK enabled: " + f.Controls["BtnOK"].Enabled;
+                DotNetResCompileDlgTests.Press(f, "BtnCancel");
             });
         }
     }

@@ -21,8 +21,8 @@ namespace GarreLix.Code.Globalization
             this.lblMasterAssb = new System.Windows.Forms.Label();
             this.txtMasterAssb = new System.Windows.Forms.TextBox();
             this.BtnBrwAssb = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.BtnOK = new System.Windows.Forms.Button();
+            this.BtnCancel = new System.Windows.Forms.Button();
             this.txtOutputDir = new System.Windows.Forms.TextBox();
             this.BtnOutputDir = new System.Windows.Forms.Button();
             this.LblOutputDir = new System.Windows.Forms.Label();
@@ -82,26 +82,26 @@ namespace GarreLix.Code.Globalization
             this.BtnBrwAssb.UseVisualStyleBackColor = true;
             this.BtnBrwAssb.Click += new System.EventHandler(this.OnBrowseAssebly);
             // 
-            // button1
+            // BtnOK
             // 
-            this.button1.Location = new System.Drawing.Point(480, 239);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(119, 23);
-            this.button1.TabIndex = 6;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.OnOK);
+            this.BtnOK.Location = new System.Drawing.Point(480, 239);
+            this.BtnOK.Name = "BtnOK";
+            this.BtnOK.Size = new System.Drawing.Size(119, 23);
+            this.BtnOK.TabIndex = 6;
+            this.BtnOK.Text = "OK";
+            this.BtnOK.UseVisualStyleBackColor = true;
+            this.BtnOK.Click += new System.EventHandler(this.OnOK);
             // 
-            // button2
+            // BtnCancel
             // 
-            this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button2.Location = new System.Drawing.Point(606, 238);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(123, 23);
-            this.button2.TabIndex = 7;
-            this.button2.Text = "Cancel";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.OnCancel);
+            this.BtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.BtnCancel.Location = new System.Drawing.Point(606, 238);
+            this.BtnCancel.Name = "BtnCancel";
+            this.BtnCancel.Size = new System.Drawing.Size(123, 23);
+            this.BtnCancel.TabIndex = 7;
+            this.BtnCancel.Text = "Cancel";
+            this.BtnCancel.UseVisualStyleBackColor = true;
+            this.BtnCancel.Click += new System.EventHandler(this.OnCancel);
             // 
             // txtOutputDir
             // 
@@ -148,18 +148,18 @@ namespace GarreLix.Code.Globalization
             // 
             // DotNetResCompileDlg
             // 
-            this.AcceptButton = this.button1;
+            this.AcceptButton = this.BtnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.button2;
+            this.CancelButton = this.BtnCancel;
             this.ClientSize = new System.Drawing.Size(778, 273);
             this.Controls.Add(this.txtOtherAttrib);
             this.Controls.Add(this.LblOtherAttrib);
             this.Controls.Add(this.BtnOutputDir);
             this.Controls.Add(this.txtOutputDir);
             this.Controls.Add(this.LblOutputDir);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.BtnCancel);
+            this.Controls.Add(this.BtnOK);
             this.Controls.Add(this.BtnBrwAssb);
             this.Controls.Add(this.txtMasterAssb);
             this.Controls.Add(this.lblMasterAssb);
@@ -184,8 +184,8 @@ namespace GarreLix.Code.Globalization
         private System.Windows.Forms.Button BtnBrwsDir;
         private System.Windows.Forms.Label lblMasterAssb;
         private System.Windows.Forms.Button BtnBrwAssb;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button BtnOK;
+        private System.Windows.Forms.Button BtnCancel;
         private System.Windows.Forms.Button BtnOutputDir;
         private System.Windows.Forms.Label LblOutputDir;
         private System.Windows.Forms.Label LblOtherAttrib;

@@ -90,15 +90,15 @@ namespace GarreLix.Code.Globalization
             lblMasterAssb.Text = StringRes.GetString("f8f104a6-0c99-9fca-50a7-516430dac059");
             LblOutputDir.Text = StringRes.GetString("b9d2106d-985e-85aa-7da0-ebc508479074");
             LblOtherAttrib.Text = StringRes.GetString("12c1d8ab-7003-7d58-fb04-8af8de7b6453");
-            button1.Text = StringRes.GetString("1e02aae0-dd21-d6db-d8ce-cec71e9cf564");
-            button2.Text = StringRes.GetString("708847ea-685e-b473-24c6-5e91c2846b19");
+            BtnOK.Text = StringRes.GetString("1e02aae0-dd21-d6db-d8ce-cec71e9cf564");
+            BtnCancel.Text = StringRes.GetString("708847ea-685e-b473-24c6-5e91c2846b19");
         }
 
         private void OnLoad(object sender, EventArgs e)
         {
    	        // OK stays disabled until an assembly is picked with the browse button, since OnOK
    	        // reads whatever path the text box holds.
-   	        button1.Enabled = false;
+   	        BtnOK.Enabled = false;
         }
 
         private void OnBrowseDirectory(object sender, EventArgs e)
@@ -141,7 +141,7 @@ namespace GarreLix.Code.Globalization
    		        // Remembers the assembly's folder so the output browser opens there, for example
    		        // "C:\bin" from "C:\bin\App.dll".
    		        _outdir0 = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
-   		        button1.Enabled = true;
+   		        BtnOK.Enabled = true;
    	        }
         }
 
