@@ -80,7 +80,7 @@ namespace GarreLix.Code.Globalization
             this.BtnBrwAssb.TabIndex = 5;
             this.BtnBrwAssb.Text = "Browse";
             this.BtnBrwAssb.UseVisualStyleBackColor = true;
-            this.BtnBrwAssb.Click += new System.EventHandler(this.OnBrowseAssebly);
+            this.BtnBrwAssb.Click += new System.EventHandler(this.OnBrowseAssembly);
             // 
             // BtnOK
             // 

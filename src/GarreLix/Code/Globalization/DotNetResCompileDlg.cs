@@ -126,7 +126,7 @@ namespace GarreLix.Code.Globalization
         
         private string _outdir0 = "";
         
-        private void OnBrowseAssebly(object sender, EventArgs e)
+        private void OnBrowseAssembly(object sender, EventArgs e)
         {
    	        OpenFileDialog dlg = new OpenFileDialog();
    	        dlg.Filter=StringRes.GetString("e7788755-0a48-ec8a-e3e1-834d5056ff1c")+" (*.dll)|*.dll|"
