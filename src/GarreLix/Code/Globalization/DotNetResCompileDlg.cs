@@ -37,15 +37,14 @@ namespace GarreLix.Code.Globalization
             {
                 string attrs = "";
                 
-                string o = txtOtherAttrib.Text.Trim();
                 // Each line of the box becomes one option; lines are joined with single spaces and
                 // a trailing CR is dropped, so "/a\r\n/b" gives "/a /b".
-                string[] optss = o.Split("\n".ToCharArray());
+                string[] options = txtOtherAttrib.Text.Trim().Split("\n".ToCharArray());
                 
-                for (int i = 0; i < optss.Length; i++)
+                for (int i = 0; i < options.Length; i++)
                 {
-                    attrs+=optss[i].TrimEnd("\r".ToCharArray());
-                    if (i < optss.Length - 1) attrs += " ";
+                    attrs+=options[i].TrimEnd("\r".ToCharArray());
+                    if (i < options.Length - 1) attrs += " ";
                 }
                 
                 return attrs;
