@@ -50,7 +50,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job1_OpensInAHostsDomainWithItsDirectoriesAndTheResourceFilesTexts()
+        public void OpensInAHostsDomainWithItsDirectoriesAndTheResourceFilesTexts()
         {
             AppDomain domain = AppDomain.CreateDomain("Generators", null, new AppDomainSetup { ApplicationBase = BinDir });
             try
@@ -72,7 +72,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job2_BrowseResourceDirectoryStartsAtTheBoxAndFillsIt()
+        public void BrowseResourceDirectoryStartsAtTheBoxAndFillsIt()
         {
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir + "  ";
@@ -83,7 +83,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job3_BrowseMasterAssemblyOpensInTheResourceDirectoryFillsTheBoxAndEnablesOK()
+        public void BrowseMasterAssemblyOpensInTheResourceDirectoryFillsTheBoxAndEnablesOK()
         {
             var info = new AssemblyInfoProb();
             info.WorkingDir = Path.GetDirectoryName(BinDir);
@@ -108,7 +108,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job4_BrowseOutputDirectoryStartsAtThePresetElseTheResourceDirectory()
+        public void BrowseOutputDirectoryStartsAtThePresetElseTheResourceDirectory()
         {
             string parent = Path.GetDirectoryName(BinDir);
             var preset = new AssemblyInfoProb();
@@ -128,7 +128,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job5_OKGivesTheAssemblysNameVersionAndRuntimeVersion()
+        public void OKGivesTheAssemblysNameVersionAndRuntimeVersion()
         {
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir;
@@ -141,7 +141,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job5_OKStaysOpenOnAFileThatIsNoAssemblyAndKeepsADotlessNameWhole()
+        public void OKStaysOpenOnAFileThatIsNoAssemblyAndKeepsADotlessNameWhole()
         {
             string broken = Path.Combine(BinDir, "Broken.dll"), dotless = Path.Combine(BinDir, "GarreLix");
             File.WriteAllText(broken, "no assembly");
@@ -157,7 +157,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void Job6_CancelClosesAsCanceledWithNoAssembly()
+        public void CancelClosesAsCanceledWithNoAssembly()
         {
             var info = new AssemblyInfoProb();
             info.WorkingDir = BinDir;
@@ -168,7 +168,7 @@ namespace GarreLix.Tests
         }
 
         [Fact]
-        public void ClosingRule_OKWaitsForAResourceDirectoryWhileCancelAndTheCloseBoxBeforeOKClose()
+        public void OKWaitsForAResourceDirectoryWhileCancelAndTheCloseBoxBeforeOKClose()
         {
             var closeBox = new AssemblyInfoProb();
             Later(f => f.Close());
