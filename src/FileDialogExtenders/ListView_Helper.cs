@@ -96,7 +96,7 @@ namespace FileDialogExtenders
                         m.SendMessage(hWndListView, ListView_Messages.LVM_GETITEMTEXT, IntPtr.Zero, ptrLvItem);
                         // The control may point pszText at its own text instead of filling our
                         // buffer, so the pointer is read back from the struct it was sent.
-                        return Marshal.PtrToStringAuto(((LVITEM)Marshal.PtrToStructure(ptrLvItem, typeof(LVITEM))).pszText);
+                        return Marshal.PtrToStringAuto(Marshal.PtrToStructure<LVITEM>(ptrLvItem).pszText);
                     }
                     finally
                     {
